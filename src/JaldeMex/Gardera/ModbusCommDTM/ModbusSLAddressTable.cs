@@ -12,8 +12,6 @@ using Jigfdt.Fdt100;
 using MBSLCOMMDTMLib;
 using ModbusCommDTM;
 using JaldeMex.DtmGuiLibrary;
-using JaldeMex.DtmGuiLibrary.Controls;
-using JaldeMex.Panels;
 using ISFDTTEMPLATE4Lib;
 
 #endregion
@@ -241,7 +239,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 		{
 			if (base.ApplyChanges())
 			{
-				// Keys are device uids and values are address text.
+				// Keys are device uids and values are ArrayLists with the new address text at [0].
 				Hashtable changedEntries = pageAddressTable1.GetChangedEntries();			
 
 				if (changedEntries.Count > 0)
@@ -254,7 +252,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 						string uid = enu.Key.ToString();
 						// For example, "247" gives 247. Text that is not a number from 0 to 65535
 						// throws out of ApplyChanges.
-						uint newAddress = ushort.Parse(enu.Value.ToString());
+						uint newAddress = ushort.Parse((string)((ArrayList)enu.Value)[0]);
 						_channel.SetChildDeviceAddress(uid, newAddress);
 					}
 					// Changes are cleared only after every address is written. If a write throws,

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ISFDTVARIANTLib;
 using MBSLCOMMDTMLib;
 using ModbusCommDTM;
 using JaldeMex.DtmGuiLibrary;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using JaldeMex.DtmGuiLibrary;
-using ISFDTVARIANTLib;
 using MBSLCOMMDTMLib;
 using ModbusCommDTM;
 
