@@ -303,7 +303,51 @@ namespace ModbusCommDTM
 
 		private void buttonValidate_Click(object sender, EventArgs e)
 		{
-	
+			string systemTag;
+			int number;
+			var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
+			foreach (string schema in new[] { "FdtAttributes.xsd", "ProcessChannel.xsd" })
+			{
+				using (var stream = GetType().Assembly.GetManifestResourceStream("ModbusCommDTM." + schema))
+				{
+					settings.Schemas.Add(XmlSchema.Read(stream, null));
+				}
+			}
+			ShowValidation(SelectedChannelXml(out systemTag, out number), settings, "The process channel is valid.");
+		}
+
+		/// <summary>
+		/// Reads xml with settings, gathering the messages through MyValidationEventHandler, and
+		/// shows them, or validText when there are none.
+		/// </summary>
+		private void ShowValidation(string xml, XmlReaderSettings settings, string validText)
+		{
+			errormessage = null;
+			settings.ValidationEventHandler += MyValidationEventHandler;
+			try
+			{
+				using (XmlReader reader = XmlReader.Create(new System.IO.StringReader(xml), settings))
+				{
+					while (reader.Read())
+					{
+					}
+				}
+			}
+			catch (XmlException exception)
+			{
+				errormessage += Environment.NewLine + exception.Message;
+			}
+			MessageBox.Show(errormessage == null ? validText : errormessage.Trim());
+		}
+
+		/// <summary>
+		/// The XML of the selected process channel, its device's system tag and its number.
+		/// </summary>
+		private string SelectedChannelXml(out string systemTag, out int number)
+		{
+			systemTag = treeViewDevices.SelectedNode.Parent.Name;
+			number = Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length));
+			return channel.GetChannelData(systemTag, number);
 		}
 
 
@@ -322,13 +366,66 @@ namespace ModbusCommDTM
 
     private void buttonCheckOffsetBitlenght_Click(object sender, EventArgs e)
 		{
+			string systemTag;
+			int number;
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(SelectedChannelXml(out systemTag, out number));
+			XmlElement access = (XmlElement)document.GetElementsByTagName("ModbusAccessData").Item(0);
+			// Each register holds 16 bits; without fdt:bitLength the channel spans all of them.
+			int bits = 16 * Convert.ToInt32(access.GetAttribute("quantity"));
+			XmlAttribute position = access.Attributes["fdt:bitPosition"];
+			XmlAttribute length = access.Attributes["fdt:bitLength"];
+			int offset = position == null ? 0 : Convert.ToInt32(position.Value);
+			int bitLength = length == null ? bits - offset : Convert.ToInt32(length.Value);
+			if (offset + bitLength <= bits)
+			{
+				MessageBox.Show(String.Format("Bit position {0} and bit length {1} fit into the {2} bits of the registers.", offset, bitLength, bits));
+			}
+			else
+			{
+				MessageBox.Show(String.Format("Bit position {0} plus bit length {1} exceed the {2} bits of the registers.", offset, bitLength, bits));
+			}
 		}
 
 
 
 		private void buttonDownload_Click(object sender, EventArgs e)
 		{
-			
+			string systemTag;
+			int number;
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(SelectedChannelXml(out systemTag, out number));
+			XmlElement element = null;
+			// The grid lists the FDTChannel attributes below the "<FDTChannel>" row and the
+			// ModbusAccessData ones below "<ModbusAccessData>"; an emptied value removes the
+			// attribute.
+			foreach (DataGridViewRow row in dataGridViewData.Rows)
+			{
+				string name = Convert.ToString(row.Cells[0].Value);
+				string value = Convert.ToString(row.Cells[1].Value);
+				if (name.StartsWith("<"))
+				{
+					element = (XmlElement)document.GetElementsByTagName(name.Trim('<', '>')).Item(0);
+				}
+				else if (value.Length == 0)
+				{
+					element.RemoveAttribute(name);
+				}
+				else if (name.Contains(":"))
+				{
+					string[] parts = name.Split(':');
+					element.SetAttribute(parts[1], element.GetNamespaceOfPrefix(parts[0]), value);
+				}
+				else
+				{
+					element.SetAttribute(name, value);
+				}
+			}
+			channel.SetChannelData(systemTag, number, document.OuterXml);
+			ClearData();
+			textBoxData.Text = XMLFormat(document.OuterXml).Replace("\n", Environment.NewLine);
+			ReadXMLAddProcessChannelData(document.OuterXml);
+			tabControlData.TabPages[1].Text = tabpagename;
 		}
 
 		/// <summary>
@@ -348,7 +445,9 @@ namespace ModbusCommDTM
 
 		private void buttonValidateUDB_Click(object sender, EventArgs e)
 		{
-
+			var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
+			settings.ValidationFlags |= XmlSchemaValidationFlags.ProcessInlineSchema | XmlSchemaValidationFlags.ProcessSchemaLocation;
+			ShowValidation(channel.GetParameter(parentnode), settings, "The device parameters are valid.");
 		}
 
 
