@@ -89,6 +89,31 @@ namespace ModbusCommDTM.Tests
             });
         }
 
+        /// <summary>Types c into the box as a user would: KeyPress first, then the text.</summary>
+        public void Type(TextBox box, char c)
+        {
+            var e = new KeyPressEventArgs(c);
+            Run(delegate
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { e });
+                if (!e.Handled)
+                {
+                    int at = box.SelectionStart;
+                    box.Text = c == '\b' ? box.Text.Remove(at - 1, 1) : box.Text.Insert(at, c.ToString());
+                    box.SelectionStart = c == '\b' ? at - 1 : at + 1;
+                }
+                Thread.Sleep(20);
+            });
+        }
+
+        /// <summary>The value the screen holds for a parameter.</summary>
+        public string Value(string parameterId)
+        {
+            JaldeMex.DtmGuiLibrary.ParameterData data;
+            Frame.Screen.DataManager.GetParameterData(parameterId, out data);
+            return data.GetControlString();
+        }
+
         /// <summary>The shown combo box of a dcComboBoxLabel.</summary>
         public static ComboBox Combo(Control control)
         {
