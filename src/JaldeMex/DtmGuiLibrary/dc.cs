@@ -106,6 +106,12 @@ namespace JaldeMex.DtmGuiLibrary
             }
         }
 
+        /// <summary>The parameter's label between prefix and postfix.</summary>
+        protected string Caption(string prefix, string postfix)
+        {
+            return prefix + (parameterData == null ? string.Empty : parameterData.GetLabel()) + postfix;
+        }
+
         public virtual void SetTooltipText(string text)
         {
             tooltipText = text;

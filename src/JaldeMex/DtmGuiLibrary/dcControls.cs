@@ -4,23 +4,34 @@ using System.Windows.Forms;
 namespace JaldeMex.DtmGuiLibrary
 {
     /// <summary>
-    /// Radio buttons, one per entry, in a group box captioned with the parameter's label.
+    /// A sub-control in a group box captioned with the parameter's label.
     /// </summary>
-    public class dcRadioButtonGroup : dc
+    public class dcGroup : dc
     {
         private readonly GroupBox groupBox = new GroupBox { Dock = DockStyle.Fill };
 
-        public dcRadioButtonGroup()
+        internal dcGroup(Control sub, Size size)
         {
-            groupBox.Controls.Add(new dscRadioButton { Dock = DockStyle.Fill });
+            groupBox.Controls.Add(sub);
             Controls.Add(groupBox);
-            Size = new Size(120, 90);
+            Size = size;
         }
 
         public override void UpdateLanguage()
         {
             base.UpdateLanguage();
-            groupBox.Text = parameterData == null ? string.Empty : parameterData.GetLabel();
+            groupBox.Text = Caption(null, null);
+        }
+    }
+
+    /// <summary>
+    /// Radio buttons, one per entry.
+    /// </summary>
+    public class dcRadioButtonGroup : dcGroup
+    {
+        public dcRadioButtonGroup()
+            : base(new dscRadioButton { Dock = DockStyle.Fill }, new Size(120, 90))
+        {
         }
     }
 
@@ -63,28 +74,18 @@ namespace JaldeMex.DtmGuiLibrary
         public override void UpdateLanguage()
         {
             base.UpdateLanguage();
-            label.Text = Prefix + (parameterData == null ? string.Empty : parameterData.GetLabel()) + Postfix;
+            label.Text = Caption(Prefix, Postfix);
         }
     }
 
     /// <summary>
-    /// A combo box in a group box captioned with the parameter's label.
+    /// A combo box listing the entries.
     /// </summary>
-    public class dcComboBoxGroup : dc
+    public class dcComboBoxGroup : dcGroup
     {
-        private readonly GroupBox groupBox = new GroupBox { Dock = DockStyle.Fill };
-
         public dcComboBoxGroup()
+            : base(new dscComboBox { Dock = DockStyle.Top }, new Size(120, 50))
         {
-            groupBox.Controls.Add(new dscComboBox { Dock = DockStyle.Top });
-            Controls.Add(groupBox);
-            Size = new Size(120, 50);
-        }
-
-        public override void UpdateLanguage()
-        {
-            base.UpdateLanguage();
-            groupBox.Text = parameterData == null ? string.Empty : parameterData.GetLabel();
         }
     }
 
@@ -214,7 +215,7 @@ namespace JaldeMex.DtmGuiLibrary
         public override void UpdateLanguage()
         {
             base.UpdateLanguage();
-            label.Text = Prefix + (parameterData == null ? string.Empty : parameterData.GetLabel()) + Postfix;
+            label.Text = Caption(Prefix, Postfix);
             textBox.ReadOnly = readOnly || !CalculateEnableForAccess(parameterData);
         }
     }
