@@ -253,16 +253,14 @@ namespace JaldeMex.DtmGuiLibrary
         void IDsc.Bind(ParameterData data, DataFilter filter)
         {
             binding.Bind(data, filter);
-            Refill();
         }
 
         public void Refill()
         {
-            string[] texts;
-            binding.GetEnumeration(out values, out texts);
             binding.Show();
         }
 
+        /// <summary>Lists the entries anew and selects the value.</summary>
         private void ShowValue()
         {
             string[] texts;
