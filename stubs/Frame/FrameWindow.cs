@@ -57,7 +57,16 @@ namespace Frame
 
         public bool Apply()
         {
-            bool applied = Screen.ApplyChanges();
+            bool applied;
+            try
+            {
+                applied = Screen.ApplyChanges();
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Apply: " + exception.Message);
+                applied = false;
+            }
             bool differs = dtm.GetValue("P_Parity_ID") != dtm.GetValue("P_DefaultParity_ID") ||
                            dtm.GetValue("P_StopBit_ID") != dtm.GetValue("P_DefaultStopBit_ID") ||
                            dtm.GetValue("P_BaudRate_ID") != dtm.GetValue("P_DefaultBaudrate_ID");

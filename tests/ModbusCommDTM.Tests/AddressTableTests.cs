@@ -84,6 +84,9 @@ namespace ModbusCommDTM.Tests
                 Assert.Equal("Modbus SerialLine CommunicationDTM", host.Get<Label>("labelDeviceNameAndType").Text);
                 DataGridView grid = Host.All<DataGridView>(host.Frame.Screen).Find(g => true);
                 Assert.Equal(2, grid.Rows.Count);
+                grid.Rows[1].Cells[2].Value = "x9";
+                Assert.False(host.Frame.Apply());
+                Assert.True(host.Frame.Visible);
                 grid.Rows[1].Cells[2].Value = "9";
                 Assert.True(host.Frame.Apply());
                 Assert.Equal(9u, host.Dtm.FindDevice("Sensor_2").Address);

@@ -14,12 +14,21 @@ namespace ModbusCommDTM.Tests
 {
     /// <summary>
     /// Opens a screen the way the frame does (its window, runtime and DTM stand-in), answers
-    /// every message box with Answer and records its text.
+    /// every message box with Answer and records its text. An exception that the message loop
+    /// catches, which would end the real program, fails the test when the host is disposed.
     /// </summary>
     public sealed class Host : IDisposable
     {
+        private static readonly List<Exception> Thrown = new List<Exception>();
+
+        static Host()
+        {
+            Application.ThreadException += (sender, e) => Thrown.Add(e.Exception);
+        }
+
         public Host(string screen, Action<XmlDocument> edit = null)
         {
+            Thrown.Clear();
             string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath), "dtm.xml");
             if (edit != null)
             {
@@ -138,6 +147,7 @@ namespace ModbusCommDTM.Tests
         public void Dispose()
         {
             Run(delegate { Frame.Close(); });
+            Assert.Empty(Thrown);
         }
 
         private void CloseMessageBoxes()

@@ -46,7 +46,10 @@ namespace ModbusCommDTM.Tests
             using (var host = new Host("ModbusSL", d => Remove(d, "P_ComPortList_ID")))
             {
                 Assert.Contains(host.Messages, m => m.StartsWith("P_ComPortList_ID: "));
-                Assert.Empty(host.Get<DataFilterDynamicEnum>("dataFilterModems", host.Get<PageConfigurationSL>("pageConfigurationSL")).EnumValues);
+                var page = host.Get<PageConfigurationSL>("pageConfigurationSL");
+                Assert.Empty(host.Get<DataFilterDynamicEnum>("dataFilterModems", page).EnumValues);
+                // the serial line mode has no port to offer: invalid and uneditable
+                Assert.Equal(ControlState.Parameter_Uneditable, host.Get<dc>("dcComboBoxCommMode", page).IconStatus.ControlState);
             }
         }
 

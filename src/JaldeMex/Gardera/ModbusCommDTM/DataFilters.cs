@@ -14,7 +14,15 @@ namespace JaldeMex.Gardera.ModbusCommDTM
             container.Add(this);
         }
 
-        public string[] EnumValues { get; set; }
+        private string[] enumValues = new string[0];
+
+        /// <summary>The entries offered; never given, or given as null, is none.</summary>
+        public string[] EnumValues
+        {
+            get { return enumValues; }
+            set { enumValues = value ?? new string[0]; }
+        }
+
         public string[] EnumMultilanguageValues { get; set; }
 
         public override void FilterEnumeration(ref string[] values, ref string[] texts)
