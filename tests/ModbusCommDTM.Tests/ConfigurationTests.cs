@@ -85,9 +85,16 @@ namespace ModbusCommDTM.Tests
                 host.Run(delegate { Host.All<RadioButton>(host.Get<Control>("dcRadioButtonGroup1", page)).Single(r => r.Text == "Manual").Checked = true; });
 
                 host.Run(delegate { host.Get<RadioButton>("radioButtonRange", ranges).Checked = true; });
+                // the range is still empty: its boxes are shown and the other choices wait for it
+                Assert.True(host.Get<TextBox>("textBoxMin", ranges).Visible && host.Get<TextBox>("textBoxMax", ranges).Visible);
+                Assert.False(host.Get<TextBox>("textBoxSingle", ranges).Visible || host.Get<RadioButton>("radioButtonAll", ranges).Enabled);
+                Assert.Equal(ControlState.Invalid, host.Get<dci>("dci1", ranges).ControlState);
                 host.Type(host.Get<TextBox>("textBoxMin", ranges), '3');
                 host.Type(host.Get<TextBox>("textBoxMax", ranges), '9');
                 Assert.Equal("R;3;9;", host.Value("P_ScanConfiguration_ID"));
+                Assert.True(host.Get<RadioButton>("radioButtonAll", ranges).Enabled);
+                Assert.True(host.Frame.Apply());
+                Assert.Equal("R;3;9;", host.Dtm.GetValue("P_ScanConfiguration_ID"));
                 host.Run(delegate { host.Get<RadioButton>("radioButtonAll", ranges).Checked = true; });
                 Assert.Equal("A;;;", host.Value("P_ScanConfiguration_ID"));
                 host.Run(delegate { host.Get<RadioButton>("radioButtonSingle", ranges).Checked = true; });

@@ -61,8 +61,22 @@ namespace JaldeMex.DtmGuiLibrary
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public dci IconStatus
         {
-            get { return iconStatus ?? (iconStatus = new dci()); }
+            get { return iconStatus ?? (iconStatus = FindIcon(this) ?? new dci()); }
             set { iconStatus = value; }
+        }
+
+        /// <summary>The status icon that the designer placed in the control, if any.</summary>
+        private static dci FindIcon(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                dci icon = child as dci ?? FindIcon(child);
+                if (icon != null)
+                {
+                    return icon;
+                }
+            }
+            return null;
         }
 
         /// <summary>True while the parameter is readable and writable.</summary>

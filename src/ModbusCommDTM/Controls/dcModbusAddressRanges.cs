@@ -67,6 +67,8 @@ namespace ModbusCommDTM.Controls
                     }
                     else
                     {
+                        // The boxes of the value's mode are shown so that it can be completed.
+                        SetMode(paraString.Split(';')[0]);
                         IconStatus.ControlState = ControlState.Invalid;
                     }
                 }
