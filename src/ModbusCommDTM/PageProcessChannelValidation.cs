@@ -20,7 +20,7 @@ namespace ModbusCommDTM
 	{
 		private MBSLCOMMDTMLib.IModbusSLCommunicationDTM dtm;
 		private MBSLCOMMDTMLib.IMODBUS_SERIALCommChannel channel;
-		private bool isTableInitialized;
+		internal bool isTableInitialized;
 		private IisFdtParameterHandler4 paraHandler;
 		private IDtmEvents dtmEvents;
 		private DataManagement manager;

@@ -105,6 +105,25 @@ namespace ModbusCommDTM.Tests
         }
 
         [Fact]
+        public void DeviceAddedBeforeTheTreeIsFilledIsListedOnce()
+        {
+            using (var host = new Host("ModbusSL"))
+            {
+                var tabs = host.Get<TabControl>("tabControl");
+                Keys(host, System.Windows.Forms.Keys.A, System.Windows.Forms.Keys.P);
+                host.Run(delegate { tabs.SelectedIndex = 4; });
+                Assert.Equal("Please click first on tab \"AddressTable\"", host.Messages.Last());
+                string tag = host.Frame.AddDevice("Early", 50);
+                host.Run(delegate { tabs.SelectedIndex = 2; });
+                host.Run(delegate { tabs.SelectedIndex = 4; });
+                TreeView tree = host.Get<TreeView>("treeViewDevices", host.Get<PageProcessChannelValidation>("pageProcessChannelValidation1"));
+                Assert.Single(tree.Nodes.Cast<TreeNode>(), n => n.Text == "Early 50");
+                host.Frame.RemoveDevice(tag);
+                Assert.Equal(new[] { "Drive 1", "Sensor 2" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
         public void ButtonsValidateCheckAndDownloadTheChannel()
         {
             using (var host = new Host("ModbusSL"))

@@ -390,21 +390,21 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                                 // swallowed by the catch below.
                                 string s = (string) vData;
                                 pageAddressTable1.CoreSync_ChangeEntry(s);
-                                if (_bChannelTabInitalized) pageProcessChannelValidation1.ChangeEntry(s);
+                                if (_bChannelTabInitalized && pageProcessChannelValidation1.isTableInitialized) pageProcessChannelValidation1.ChangeEntry(s);
                             }
                             break;
                         case (long) xAssetEvents.accessAdded:
                             {
                                 string s = (string) vData;
                                 pageAddressTable1.CoreSync_AddEntry(s);
-                                if (_bChannelTabInitalized) pageProcessChannelValidation1.AddEntry(s);
+                                if (_bChannelTabInitalized && pageProcessChannelValidation1.isTableInitialized) pageProcessChannelValidation1.AddEntry(s);
                             }
                             break;
                         case (long) xAssetEvents.accessDeleted:
                             {
                                 string s = (string) vData;
                                 pageAddressTable1.CoreSync_RemoveEntry(s);
-                                if (_bChannelTabInitalized) pageProcessChannelValidation1.RemoveEntry(s);
+                                if (_bChannelTabInitalized && pageProcessChannelValidation1.isTableInitialized) pageProcessChannelValidation1.RemoveEntry(s);
                             }
                             break;
                     }
