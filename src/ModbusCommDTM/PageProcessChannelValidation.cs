@@ -372,11 +372,20 @@ namespace ModbusCommDTM
 			document.LoadXml(SelectedChannelXml(out systemTag, out number));
 			XmlElement access = (XmlElement)document.GetElementsByTagName("ModbusAccessData").Item(0);
 			// Each register holds 16 bits; without fdt:bitLength the channel spans all of them.
-			int bits = 16 * Convert.ToInt32(access.GetAttribute("quantity"));
 			XmlAttribute position = access.Attributes["fdt:bitPosition"];
 			XmlAttribute length = access.Attributes["fdt:bitLength"];
-			int offset = position == null ? 0 : Convert.ToInt32(position.Value);
-			int bitLength = length == null ? bits - offset : Convert.ToInt32(length.Value);
+			int bits, offset, bitLength;
+			try
+			{
+				bits = 16 * Convert.ToInt32(access.GetAttribute("quantity"));
+				offset = position == null ? 0 : Convert.ToInt32(position.Value);
+				bitLength = length == null ? bits - offset : Convert.ToInt32(length.Value);
+			}
+			catch (Exception exception) when (exception is FormatException || exception is OverflowException)
+			{
+				MessageBox.Show("Quantity, bit position and bit length must be whole numbers.");
+				return;
+			}
 			if (offset + bitLength <= bits)
 			{
 				MessageBox.Show(String.Format("Bit position {0} and bit length {1} fit into the {2} bits of the registers.", offset, bitLength, bits));

@@ -154,6 +154,12 @@ namespace ModbusCommDTM.Tests
                 Assert.Equal("Attributes", host.Get<TabControl>("tabControlData", page).TabPages[1].Text);
                 host.Click(page, "buttonCheckOffsetBitlenght_Click");
                 Assert.StartsWith("Bit position 0 and bit length 16 fit", host.Messages[6]);
+
+                DataGridViewRow quantity = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "quantity");
+                host.Run(delegate { quantity.Cells[1].Value = "abc"; });
+                host.Click(page, "buttonDownload_Click");
+                host.Click(page, "buttonCheckOffsetBitlenght_Click");
+                Assert.Equal("Quantity, bit position and bit length must be whole numbers.", host.Messages[7]);
             }
         }
     }
