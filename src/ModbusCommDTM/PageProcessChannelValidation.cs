@@ -130,8 +130,9 @@ namespace ModbusCommDTM
 				}
 
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				MessageBox.Show(e.Message);
 			}
 		}
 
@@ -645,6 +646,9 @@ namespace ModbusCommDTM
 				TreeNode[] tn = treeViewDevices.Nodes.Find(systemTag, false);
 				tn[0].Text = name + " " + address;
 
+				// With nothing selected there is no shown device data to reload.
+				if (treeViewDevices.SelectedNode == null)
+					return;
 				if (treeViewDevices.SelectedNode.Parent == null)
 				{
 

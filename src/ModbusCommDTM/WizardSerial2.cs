@@ -121,7 +121,8 @@ namespace ModbusCommDTM
                 GlobalDataManager.RemoveEntriesStartingWithId(guid);
                 // The panel may still hold this channel through the shared entry, which the line
                 // above has just removed.
-                Marshal.ReleaseComObject(channel);
+                if (channel != null)
+                    Marshal.ReleaseComObject(channel);
                 if (components != null)
                 {
                     components.Dispose();

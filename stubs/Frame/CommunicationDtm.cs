@@ -67,7 +67,8 @@ namespace Frame
         }
 
         public List<ChildDevice> Devices { get; private set; }
-        public SerialChannel Channel { get; private set; }
+        /// <summary>The channel handed out by GetCommChannel; a test may set it to null.</summary>
+        public SerialChannel Channel { get; set; }
         /// <summary>The frame, handed out by GetFDTContainer.</summary>
         public object Container { get; set; }
         public bool GuiFunctionEnabled { get; private set; }

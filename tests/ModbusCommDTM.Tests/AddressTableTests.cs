@@ -91,6 +91,12 @@ namespace ModbusCommDTM.Tests
                 Assert.True(host.Frame.Apply());
                 Assert.Equal(9u, host.Dtm.FindDevice("Sensor_2").Address);
             }
+            using (var host = new Host("ModbusSLAddressTable", withoutChannel: true))
+            {
+                Thread.Sleep(600);
+                Host.Pump();
+                Assert.Equal(0, Host.All<DataGridView>(host.Frame.Screen).Find(g => true).Rows.Count);
+            }
         }
     }
 }

@@ -121,6 +121,10 @@ namespace ModbusCommDTM.Tests
                 Assert.Equal("0", single.Text);
                 Assert.Contains("Value out of Range", host.Messages);
                 Assert.Equal("S;50;;", host.Value("P_ScanConfiguration_ID"));
+                // switching back to the single address that is outside writes nothing
+                host.Run(delegate { host.Get<RadioButton>("radioButtonAll", ranges).Checked = true; });
+                host.Run(delegate { host.Get<RadioButton>("radioButtonSingle", ranges).Checked = true; });
+                Assert.Equal("A;;;", host.Value("P_ScanConfiguration_ID"));
             }
         }
     }

@@ -15,7 +15,8 @@ namespace ModbusCommDTM.Tests
     /// <summary>
     /// Opens a screen the way the frame does (its window, runtime and DTM stand-in), answers
     /// every message box with Answer and records its text. An exception that the message loop
-    /// catches, which would end the real program, fails the test when the host is disposed.
+    /// catches or that a screen's own thread leaves unhandled, which would end the real program,
+    /// fails the test when the host is disposed.
     /// </summary>
     public sealed class Host : IDisposable
     {
@@ -24,9 +25,10 @@ namespace ModbusCommDTM.Tests
         static Host()
         {
             Application.ThreadException += (sender, e) => Thrown.Add(e.Exception);
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) => Thrown.Add((Exception)e.ExceptionObject);
         }
 
-        public Host(string screen, Action<XmlDocument> edit = null)
+        public Host(string screen, Action<XmlDocument> edit = null, bool withoutChannel = false)
         {
             Thrown.Clear();
             string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath), "dtm.xml");
@@ -39,6 +41,10 @@ namespace ModbusCommDTM.Tests
                 document.Save(file);
             }
             Dtm = new CommunicationDtm(file);
+            if (withoutChannel)
+            {
+                Dtm.Channel = null;
+            }
             Answer = DialogResult.OK;
             Run(delegate
             {

@@ -146,6 +146,26 @@ namespace ModbusCommDTM.Tests
         }
 
         [Fact]
+        public void WizardsWithoutASerialChannelSwitchPortListsAndClose()
+        {
+            using (var host = new Host("WizardBluetooth", withoutChannel: true))
+            {
+                var panel = host.Get<WizardBluetooth_Panel>("panelMain");
+                host.Run(delegate { host.Get<CheckBox>("checkBoxManually", panel).Checked = true; });
+                Assert.True(host.Get<Control>("dcComboBoxComPort", panel).Visible);
+                Control screen = host.Frame.Screen;
+                host.Run(delegate { host.Get<Button>("ok", panel).PerformClick(); });
+                Assert.True(screen.IsDisposed);
+            }
+            using (var host = new Host("WizardSerial2", withoutChannel: true))
+            {
+                Control screen = host.Frame.Screen;
+                host.Run(delegate { host.Get<Button>("cancle").PerformClick(); });
+                Assert.True(screen.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void WizardRemoteGatewayOkSetsManualScanModeAndCommits()
         {
             using (var host = new Host("WizardRemoteGateway", d => ModbusSLTests.Set(d, "P_FlagScanMode_ID", "0")))

@@ -99,11 +99,10 @@ namespace JaldeMex.DtmGuiLibrary
         /// <returns></returns>
         private bool Validate(string para)
         {
-            // The string must contain at least one ';'. Only field index 1 is checked, and it must
-            // be non-empty.
+            // A string without ';' fails. Only field index 1 is checked, and it must be non-empty.
             string[] paraItemStrings = para.Split(';');
             //only support for one value
-            if (paraItemStrings[1].Length == 0)
+            if (paraItemStrings.Length < 2 || paraItemStrings[1].Length == 0)
             {
                 return false;
             }
@@ -160,7 +159,7 @@ namespace JaldeMex.DtmGuiLibrary
                 {
                     string oldText = textbox.SelectedText;
                     string newText = textbox.Text;
-                    key = newText.Replace(oldText, string.Empty + c);
+                    key = newText.Remove(textbox.SelectionStart, oldText.Length).Insert(textbox.SelectionStart, string.Empty + c);
                 }
                 else
                 {

@@ -57,14 +57,14 @@ namespace JaldeMex.DtmGuiLibrary
 		}
 
 	    /// <summary>
-	    /// The control string is split on ';' and its second field must be non-empty: "1;" fails,
-	    /// "1;5" passes.
+	    /// The control string is split on ';' and its second field must be non-empty: "1" and "1;"
+	    /// fail, "1;5" passes.
 	    /// </summary>
 	    private bool Validate(string para)
 		{
             var stringpara = (string)para;
 			string[] paraValue = stringpara.Split(';');
-			if (paraValue[1].Length == 0)
+			if (paraValue.Length < 2 || paraValue[1].Length == 0)
             {
 				return false;
 			}
@@ -102,7 +102,7 @@ namespace JaldeMex.DtmGuiLibrary
 				if (textbox.SelectedText.Length>0){
 					string sel = textbox.SelectedText;
 					string txt = textbox.Text;
-					value=txt.Replace(sel, string.Empty+c);
+					value=txt.Remove(textbox.SelectionStart, sel.Length).Insert(textbox.SelectionStart, string.Empty+c);
 				}
 				else
 				{

@@ -246,9 +246,11 @@ namespace ModbusCommDTM.Controls
 
         private void radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            if (parameterData != null)
+            // Like SendValue, a value outside min..max or no checked button writes nothing.
+            string paraString = GetParaString();
+            if (parameterData != null && paraString.Length > 0 && !paraString.Equals("ERROR"))
             {
-                parameterData.SetControlString(GetParaString());
+                parameterData.SetControlString(paraString);
             }
         }
 
@@ -334,7 +336,7 @@ namespace ModbusCommDTM.Controls
                 {
                     string oldText = textbox.SelectedText;
                     string newText = textbox.Text;
-                    key = newText.Replace(oldText, string.Empty + c);
+                    key = newText.Remove(textbox.SelectionStart, oldText.Length).Insert(textbox.SelectionStart, string.Empty + c);
                 }
                 else
                 {

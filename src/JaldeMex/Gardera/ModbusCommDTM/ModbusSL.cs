@@ -289,7 +289,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
         /// <summary>
         ///   Initialisation of HelpFile, used to display different pages for different TabControl
         /// </summary>
-        /// <param name="state">state is equal to the tabNUmber.</param>
+        /// <param name="state">state is the tab's number in eTabControl.</param>
         private void InitHelpFile(int state)
         {
             string helpfile = _helpfilePath + LocalizedLiterals.HelpFile;
@@ -387,7 +387,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                         case (long) xAssetEvents.accessModified:
                             {
                                 // vData must be a string for these cases; a cast failure is
-                                // swallowed by the catch below.
+                                // reported to the frame by the catch below.
                                 string s = (string) vData;
                                 pageAddressTable1.CoreSync_ChangeEntry(s);
                                 if (_bChannelTabInitalized && pageProcessChannelValidation1.isTableInitialized) pageProcessChannelValidation1.ChangeEntry(s);
@@ -409,8 +409,9 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                             break;
                     }
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    LogMessage(exception.Message);
                 }
             }
             else
@@ -651,8 +652,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
             }
         }
         /// <summary>
-        /// _bP is not reset here, so once P was pressed it stays set until ActivateChannelTab runs;
-        /// releasing Ctrl or A only clears those two flags.
+        /// Releasing Ctrl, A, L or P clears that key's flag.
         /// </summary>
         private void tabControl_KeyUp(object sender, KeyEventArgs e)
         {
@@ -667,6 +667,10 @@ namespace JaldeMex.Gardera.ModbusCommDTM
             if (e.KeyCode == Keys.L)
             {
                 _bL = false;
+            }
+            if (e.KeyCode == Keys.P)
+            {
+                _bP = false;
             }
         }
 
@@ -724,7 +728,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            InitHelpFile(tabControl.SelectedIndex);
+            InitHelpFile(Array.IndexOf(new[] { tabConfiguration, tabRuntime, tabAddressTable, tabScanRange }, tabControl.SelectedTab));
 
             if (tabControl.SelectedTab == tabAddressTable)
             {

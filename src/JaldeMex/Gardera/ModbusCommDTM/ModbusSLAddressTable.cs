@@ -142,6 +142,9 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 		public void InitAddressTable() 
 		{
 			Thread.Sleep(500);
+			// Without a channel the table stays empty.
+			if (_channel == null)
+				return;
 			bool offlineMode = _channel.IsAddressTableInitialized();
 			// The channel's initialized state is passed as the offline flag.
 			pageAddressTable1.Init(_guid, offlineMode, 1);
@@ -194,8 +197,9 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				}
                 
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
+				LogMessage(e.Message);
 			}
 
 		}

@@ -441,8 +441,9 @@ namespace JaldeMex.Gardera.ModbusCommDTM
         {
             string ComPortInfo = "";
             using (var searcher = new System.Management.ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
+            using (var entities = searcher.Get())
             {
-                foreach (System.Management.ManagementObject queryObj in searcher.Get())
+                foreach (System.Management.ManagementObject queryObj in entities)
                 {
                     try
                     {
@@ -463,6 +464,10 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                     }
                     catch (Exception)
                     {
+                    }
+                    finally
+                    {
+                        queryObj.Dispose();
                     }
                 }
             }

@@ -115,7 +115,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                 // The panel keeps its own reference to the channel, so it must not be used after
                 // this.
                 GlobalDataManager.RemoveEntriesStartingWithId(guid);
-                Marshal.ReleaseComObject(channel);
+                if (channel != null)
+                    Marshal.ReleaseComObject(channel);
                 if (components != null)
                 {
                     components.Dispose();

@@ -16,7 +16,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 
         /// <summary>
         /// Checked selects manual entry (1) with the COM port list; otherwise the Bluetooth list
-        /// (0). A sender that is not a CheckBox takes the Bluetooth branch.
+        /// (0). A sender that is not a CheckBox takes the Bluetooth branch. Without a channel only
+        /// the lists are switched.
         /// </summary>
         private void checkBoxManually_CheckedChanged(object sender, EventArgs e)
         {
@@ -27,13 +28,13 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                 {
                     dcComboBoxComPort.Visible = true;
                     dcComboBoxBluetooth.Visible = false;
-                    channel.SetBluetoothManually(1);
+                    if (channel != null) channel.SetBluetoothManually(1);
                     return;
                 }
             }
             dcComboBoxComPort.Visible = false;
             dcComboBoxBluetooth.Visible = true;
-            channel.SetBluetoothManually(0);
+            if (channel != null) channel.SetBluetoothManually(0);
 
         }
 
