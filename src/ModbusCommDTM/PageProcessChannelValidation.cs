@@ -538,8 +538,8 @@ namespace ModbusCommDTM
 				treeViewDevices.SelectedNode.Nodes.Clear();
 				string xml = channel.GetParameter(treeViewDevices.SelectedNode.Name.ToString());
 				textBoxUDB.Text = XMLFormat(xml).Replace("\n", Environment.NewLine);
-				int chanNumberChannel = channel.GetChannels(treeViewDevices.SelectedNode.Name.ToString());
-				for (int i = 1; i <= chanNumberChannel; i++)
+				int channelCount = channel.GetChannels(treeViewDevices.SelectedNode.Name.ToString());
+				for (int i = 1; i <= channelCount; i++)
 				{
 					treeViewDevices.SelectedNode.Nodes.Add("Process Channel " + i);
 				}
@@ -561,10 +561,10 @@ namespace ModbusCommDTM
 				// The channel number is read back from the node label by skipping "Process Channel
 				// " (16 characters): "Process Channel 12" gives 12. The labels built in the device
 				// branch must keep this exact prefix.
-				string xmlxa = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length).ToString()));
+				string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length).ToString()));
 				ClearData();
-				textBoxData.Text = XMLFormat(xmlxa).Replace("\n", Environment.NewLine);
-				ReadXMLAddProcessChannelData(xmlxa);
+				textBoxData.Text = XMLFormat(channelXml).Replace("\n", Environment.NewLine);
+				ReadXMLAddProcessChannelData(channelXml);
 			}
 		}
 
@@ -682,9 +682,9 @@ namespace ModbusCommDTM
 						parentnode = treeViewDevices.SelectedNode.Parent.Name.ToString();
 						// Same 16-character offset as in AfterSelect; the prefix string here has
 						// the same length as the label prefix.
-						string xmlxa = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process_Channel").Length + (" ").Length).ToString()));
-						textBoxData.Text = XMLFormat(xmlxa).Replace("\n", Environment.NewLine);
-						ReadXMLAddProcessChannelData(xmlxa);
+						string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process_Channel").Length + (" ").Length).ToString()));
+						textBoxData.Text = XMLFormat(channelXml).Replace("\n", Environment.NewLine);
+						ReadXMLAddProcessChannelData(channelXml);
 					}
 				}
 			}

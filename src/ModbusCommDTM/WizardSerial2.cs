@@ -46,13 +46,13 @@ namespace ModbusCommDTM
             dtm.UpdateModemList();
             ok.Click +=new EventHandler(ok_Click);
             cancle.Click += new EventHandler(cancle_Click);
-            ParameterData P_8;
-            DataManager.GetParameterData(Literal.P_FlagWizardAdvancedTab_ID, out P_8);
-            P_8.GetControlString();
+            ParameterData P_FlagWizardAdvancedTab_ID;
+            DataManager.GetParameterData(Literal.P_FlagWizardAdvancedTab_ID, out P_FlagWizardAdvancedTab_ID);
+            P_FlagWizardAdvancedTab_ID.GetControlString();
 
-            ParameterData P_0;
-            DataManager.GetParameterData(Literal.P_ComPortList_ID, out P_0);
-            string ComPortList_ID = P_0.GetControlString();
+            ParameterData P_ComPortList_ID;
+            DataManager.GetParameterData(Literal.P_ComPortList_ID, out P_ComPortList_ID);
+            string ComPortList_ID = P_ComPortList_ID.GetControlString();
 
             // Bluetooth names are matched on the bluetooth attribute being TRUE, the same rule as
             // in WizardBluetooth.
@@ -69,20 +69,20 @@ namespace ModbusCommDTM
             // P_Config_ID.
             string[] SupBaudList = ToolLib.Tools.ExtractAttributeFromElementList(config, Literal.SupportedBaudrate, Literal.baudrate);
 
-            ParameterData P_1;
-            DataManager.GetParameterData(Literal.P_FlagPowerSuiteLight_ID, out P_1);
-            string SoMoveLight = P_1.GetControlString();
+            ParameterData P_FlagPowerSuiteLight_ID;
+            DataManager.GetParameterData(Literal.P_FlagPowerSuiteLight_ID, out P_FlagPowerSuiteLight_ID);
+            string SoMoveLight = P_FlagPowerSuiteLight_ID.GetControlString();
             // Only the exact string "True" sets the flag; it is stored as a bool, not as the raw
             // string.
-            bool blight = false;
+            bool isLightEdition = false;
             if (SoMoveLight.Equals("True"))
-                blight = true;
+                isLightEdition = true;
 
             GlobalDataManager.SetEntry(guid + Literal.ComPorts, ComPorts_NoBluetooth);
             GlobalDataManager.SetEntry(guid + Literal.Baudrates, SupBaudList);
 
             GlobalDataManager.SetEntry(guid + Literal.CommChannel, channel);
-            GlobalDataManager.SetEntry(guid + Literal.SoMoveLight, blight);
+            GlobalDataManager.SetEntry(guid + Literal.SoMoveLight, isLightEdition);
 
             // The DataManager itself is shared so the panel can reach parameters by the same guid.
             GlobalDataManager.SetEntry(guid + Literal.DataManager, DataManager);

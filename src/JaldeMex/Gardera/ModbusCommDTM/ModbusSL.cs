@@ -339,8 +339,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                 // Process important system events according to source type
                 if (msg == (long)xAssetEvents.dataDefault)
                 {
-                    bool b = (bool)vData;
-                    if (b)
+                    bool enableDefault = (bool)vData;
+                    if (enableDefault)
                     {
                         pageConfigurationSL.EnableDefaultButton(true);
                     }

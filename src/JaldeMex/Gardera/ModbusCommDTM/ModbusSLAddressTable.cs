@@ -86,12 +86,12 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				// Flag to skip address range check in scan configuration
 				bool bSkipAddressRangeCheck = false;
 				ParameterData returnData;
-				ErrorItem tmpItem;
+				ErrorItem errorItem;
 				string skipAddressRangeCheckString = "";
-				tmpItem = DataManager.GetParameterData("P_FlagSkipAddressRangeCheck_ID", out returnData);
+				errorItem = DataManager.GetParameterData("P_FlagSkipAddressRangeCheck_ID", out returnData);
 				// A null error item means the read succeeded. Only the exact, case-sensitive
 				// string "True" sets the flag.
-				if (tmpItem == null)
+				if (errorItem == null)
 				{
 					skipAddressRangeCheckString = returnData.GetControlString();
 					if (skipAddressRangeCheckString.Equals("True"))
@@ -103,10 +103,10 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				ToolLib.GlobalDataManager.SetEntry("PrivateDialog", _isPrivateDialogEnabled);
 				ToolLib.GlobalDataManager.SetEntry("SkipAddressRangeCheck", bSkipAddressRangeCheck);
 
-				ISFDTTEMPLATE4Lib.IisFdtBaseDTM btdtm = _dtm as IisFdtBaseDTM;
-				if (btdtm != null)
+				ISFDTTEMPLATE4Lib.IisFdtBaseDTM baseDtm = _dtm as IisFdtBaseDTM;
+				if (baseDtm != null)
 				{
-					string systemTag = btdtm.GetSystemTag();
+					string systemTag = baseDtm.GetSystemTag();
 					string channelPath = systemTag + "/MODBUS_SERIALCommChannel";
 
 					ToolLib.GlobalDataManager.SetEntry(_guid + "ChannelPath", channelPath);

@@ -38,14 +38,14 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                     while (enumerator.MoveNext())
                     {
                         ArrayList ar = (ArrayList) enumerator.Value;
-                        string address = enumerator.Key.ToString();
+                        string uid = enumerator.Key.ToString();
                         // Column 0 holds the new address and column 2 the old one. Text that is
                         // not a number from 0 to 65535 throws, which returns false.
                         uint newAddress = ushort.Parse((string) ar[0]);
                         uint oldAddress = ushort.Parse((string) ar[2]);
                         if (newAddress > 247)
                         {
-                            string dtmInfo = GetDtmInfo(address);
+                            string dtmInfo = GetDtmInfo(uid);
                             string msg = String.Format(LocalizedLiterals.Address_Apply_MSG1, dtmInfo, oldAddress,
                                                        newAddress);
                             String msg2 = "\n\n" + LocalizedLiterals.Address_Apply_MSG2 + "\n" +
@@ -55,18 +55,18 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                             DialogResult dlgresult = MessageBox.Show(msg + msg2, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                             if (dlgresult == DialogResult.Yes)
                             {
-                                cc.SetChildDeviceAddress(address, newAddress);
+                                cc.SetChildDeviceAddress(uid, newAddress);
                             }
                             // The dialog offers only Yes and No, so each address above 247 is
                             // either written or reverted, never left pending.
                             if (dlgresult == DialogResult.No)
                             {
-                                ResetChangedEntry(address);
+                                ResetChangedEntry(uid);
                             }
                         }
                         else
                         {
-                            cc.SetChildDeviceAddress(address, newAddress);
+                            cc.SetChildDeviceAddress(uid, newAddress);
                         }
                     }
                     // Runs only after every entry is handled. An exception part-way skips it, and

@@ -347,20 +347,20 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                 // Parity, stop bits and baud rate are copied from their stored default parameters.
                 // The same local carries each default in turn.
                 dataManager.GetParameterData("P_DefaultParity_ID", out param);
-                string defaultBaudRateValue = param.GetControlString();
+                string defaultValue = param.GetControlString();
                 dataManager.GetParameterData("P_Parity_ID", out param);
-                param.SetControlString(defaultBaudRateValue);
+                param.SetControlString(defaultValue);
 
                 dataManager.GetParameterData("P_DefaultStopBit_ID", out param);
-                defaultBaudRateValue = param.GetControlString();
+                defaultValue = param.GetControlString();
                 dataManager.GetParameterData("P_StopBit_ID", out param);
-                param.SetControlString(defaultBaudRateValue);
+                param.SetControlString(defaultValue);
 
 
                 dataManager.GetParameterData("P_DefaultBaudrate_ID", out param);
-                defaultBaudRateValue = param.GetControlString();
+                defaultValue = param.GetControlString();
                 dataManager.GetParameterData("P_BaudRate_ID", out param);
-                param.SetControlString(defaultBaudRateValue);
+                param.SetControlString(defaultValue);
 
                 dataManager.GetParameterData("P_Timeout_ID", out param);
                 // Timeout and retry count are reset to fixed literals, not to stored defaults.

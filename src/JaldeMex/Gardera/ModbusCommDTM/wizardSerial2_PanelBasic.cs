@@ -38,8 +38,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
             dataFilterBaudrate.EnumValues = (string[])ToolLib.GlobalDataManager.GetEntry(aGuid + "Baudrates");
             dataFilterBaudrate.EnumMultilanguageValues = (string[])ToolLib.GlobalDataManager.GetEntry(aGuid + "Baudrates");
 
-            bool move = (bool)ToolLib.GlobalDataManager.GetEntry(aGuid + "SoMoveLight");
-            if (move == false)
+            bool isLightEdition = (bool)ToolLib.GlobalDataManager.GetEntry(aGuid + "SoMoveLight");
+            if (isLightEdition == false)
             {
                 dcModbusSTIEConnectionType1.EnableMultimode(true);
             }
