@@ -536,14 +536,14 @@ namespace ModbusCommDTM
 				// Channel nodes are rebuilt on every selection and numbered from 1 up to the
 				// channel count. With zero channels the device has no children.
 				treeViewDevices.SelectedNode.Nodes.Clear();
-				string xml = channel.GetParameter(treeViewDevices.SelectedNode.Name.ToString());
+				string xml = channel.GetParameter(treeViewDevices.SelectedNode.Name);
 				textBoxUDB.Text = XMLFormat(xml).Replace("\n", Environment.NewLine);
-				int channelCount = channel.GetChannels(treeViewDevices.SelectedNode.Name.ToString());
+				int channelCount = channel.GetChannels(treeViewDevices.SelectedNode.Name);
 				for (int i = 1; i <= channelCount; i++)
 				{
 					treeViewDevices.SelectedNode.Nodes.Add("Process Channel " + i);
 				}
-				parentnode = treeViewDevices.SelectedNode.Name.ToString();
+				parentnode = treeViewDevices.SelectedNode.Name;
 				treeViewDevices.SelectedNode.Expand();
 			}
 			else //selected node has a parent (process channel node)
@@ -551,17 +551,17 @@ namespace ModbusCommDTM
 				ActivateButtons(true);
 				// parentnode records which device's parameter XML is in the UDB tab, so moving
 				// between channels of one device does not reload it.
-				if (treeViewDevices.SelectedNode.Parent.Name.ToString() != parentnode)
+				if (treeViewDevices.SelectedNode.Parent.Name != parentnode)
 				{
-					string xml = channel.GetParameter(treeViewDevices.SelectedNode.Parent.Name.ToString());
+					string xml = channel.GetParameter(treeViewDevices.SelectedNode.Parent.Name);
 					textBoxUDB.Text = XMLFormat(xml).Replace("\n", Environment.NewLine);
-					parentnode = treeViewDevices.SelectedNode.Parent.Name.ToString();
+					parentnode = treeViewDevices.SelectedNode.Parent.Name;
 				}
 
 				// The channel number is read back from the node label by skipping "Process Channel
 				// " (16 characters): "Process Channel 12" gives 12. The labels built in the device
 				// branch must keep this exact prefix.
-				string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length).ToString()));
+				string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name, Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length)));
 				ClearData();
 				textBoxData.Text = XMLFormat(channelXml).Replace("\n", Environment.NewLine);
 				ReadXMLAddProcessChannelData(channelXml);
@@ -652,7 +652,7 @@ namespace ModbusCommDTM
 				if (treeViewDevices.SelectedNode.Parent == null)
 				{
 
-					if (treeViewDevices.SelectedNode.Name.ToString() == systemTag)
+					if (treeViewDevices.SelectedNode.Name == systemTag)
 					{
 						// parentnode is reset first and set again once the relabelled device's
 						// parameter XML has been reloaded.
@@ -661,28 +661,27 @@ namespace ModbusCommDTM
 						ActivateButtons(false);
 						ClearData();
 						textBoxUDB.Clear();
-						string xml = channel.GetParameter(treeViewDevices.SelectedNode.Name.ToString());
+						string xml = channel.GetParameter(treeViewDevices.SelectedNode.Name);
 						textBoxUDB.Text = XMLFormat(xml).Replace("\n", Environment.NewLine);
-						parentnode = treeViewDevices.SelectedNode.Name.ToString();
+						parentnode = treeViewDevices.SelectedNode.Name;
 					}
 
 				}
 				else if (treeViewDevices.SelectedNode.Parent != null)
 				{
-					if (treeViewDevices.SelectedNode.Parent.Name.ToString() == systemTag)
+					if (treeViewDevices.SelectedNode.Parent.Name == systemTag)
 					{
 						parentnode = string.Empty;
 						ActivateButtons(true);
 						ClearData();
 						textBoxUDB.Clear();
 
-						string xml = channel.GetParameter(treeViewDevices.SelectedNode.Parent.Name.ToString());
+						string xml = channel.GetParameter(treeViewDevices.SelectedNode.Parent.Name);
 
 						textBoxUDB.Text = XMLFormat(xml).Replace("\n", Environment.NewLine);
-						parentnode = treeViewDevices.SelectedNode.Parent.Name.ToString();
-						// Same 16-character offset as in AfterSelect; the prefix string here has
-						// the same length as the label prefix.
-						string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name.ToString(), Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process_Channel").Length + (" ").Length).ToString()));
+						parentnode = treeViewDevices.SelectedNode.Parent.Name;
+						// Same 16-character offset as in AfterSelect.
+						string channelXml = channel.GetChannelData(treeViewDevices.SelectedNode.Parent.Name, Convert.ToInt32(treeViewDevices.SelectedNode.Text.Substring(("Process Channel").Length + (" ").Length)));
 						textBoxData.Text = XMLFormat(channelXml).Replace("\n", Environment.NewLine);
 						ReadXMLAddProcessChannelData(channelXml);
 					}

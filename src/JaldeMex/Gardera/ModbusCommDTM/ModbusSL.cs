@@ -279,9 +279,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
             else
             {
                 // No copy is made; the array passed in is sorted in place and returned.
-                string[] result = comPorts;
-                Array.Sort(result);
-                return result;
+                Array.Sort(comPorts);
+                return comPorts;
             }
         }
 
@@ -370,16 +369,13 @@ namespace JaldeMex.Gardera.ModbusCommDTM
                     long msg = 0;
 
                     // -- Resolve generic message code
-                    uint tmpUIntMsg;
                     if (vMessage is uint)
                     {
-                        tmpUIntMsg = (uint) vMessage;
-                        msg = tmpUIntMsg;
+                        msg = (uint) vMessage;
                     }
                     if (vMessage is int)
                     {
-                        var tmpIntMsg = (int) vMessage;
-                        msg = tmpIntMsg;
+                        msg = (int) vMessage;
                     }
                     // -- Process important system events according to source type       
                     switch (msg)

@@ -168,30 +168,25 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				// matches no case.
 				if (vMessage is uint)
 				{
-					uint m = (uint)vMessage;
-					message = m;
+					message = (uint)vMessage;
 				}
 
 				if (vMessage is int)
 				{
-					int m = (int)vMessage;
-					message = m;
+					message = (int)vMessage;
 				}
                     
 				// Each case carries the device uid as a string in vData.
 				switch (message)
 				{
 					case 1066:
-						string uid = (string)vData;
-                        pageAddressTable1.CoreSync_ChangeEntry(uid);
+                        pageAddressTable1.CoreSync_ChangeEntry((string)vData);
 						break;
 					case 1067:
-						string uid2 = (string)vData;
-						pageAddressTable1.CoreSync_AddEntry(uid2);
+						pageAddressTable1.CoreSync_AddEntry((string)vData);
 						break;
 					case 1068:
-						string uid3 = (string)vData;
-						pageAddressTable1.CoreSync_RemoveEntry(uid3);
+						pageAddressTable1.CoreSync_RemoveEntry((string)vData);
 						break;
 
 				}
@@ -211,8 +206,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 		private void RetrieveDtmPointer()
 		{
 			// get a pointer to the DTM
-			object dtmObject = RuntimeInterface.GetDtmInterface();
-			_dtm = dtmObject as IModbusSLCommunicationDTM;
+			_dtm = RuntimeInterface.GetDtmInterface() as IModbusSLCommunicationDTM;
 
 			if (_dtm != null)
 			{
@@ -220,14 +214,11 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				_paraHandler = _dtm as IisFdtParameterHandler4;
 
 				// retrieve a pointer to the FDTContainer
-				object fdtObject;
-				fdtObject = _dtm.GetFDTContainer();
-				_fdtContainer = fdtObject as IFdtContainer;
+				_fdtContainer = _dtm.GetFDTContainer() as IFdtContainer;
 
 				_dtmEvents = _fdtContainer as IDtmEvents;
 
-				object channelObject = _dtm.GetCommChannel();
-				_channel = channelObject as IMODBUS_SERIALCommChannel;
+				_channel = _dtm.GetCommChannel() as IMODBUS_SERIALCommChannel;
 
 
 			}

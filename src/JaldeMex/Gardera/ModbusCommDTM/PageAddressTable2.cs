@@ -27,8 +27,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 		{
             try
             {
-                MBSLCOMMDTMLib.IMODBUS_SERIALCommChannel cc;
-                cc = ToolLib.GlobalDataManager.GetEntry(this.guid + "CommChannel") as MBSLCOMMDTMLib.IMODBUS_SERIALCommChannel;
+                MBSLCOMMDTMLib.IMODBUS_SERIALCommChannel cc = ToolLib.GlobalDataManager.GetEntry(this.guid + "CommChannel") as MBSLCOMMDTMLib.IMODBUS_SERIALCommChannel;
 
                 IDictionary dict = GetChangedEntries();
 

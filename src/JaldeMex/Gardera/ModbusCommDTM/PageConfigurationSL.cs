@@ -389,9 +389,8 @@ namespace JaldeMex.Gardera.ModbusCommDTM
         /// <returns>Always returns null.</returns>
         private StatesOverride dcComboBoxComPort_OnControlEvent(object sender, EventArgs e)
         {
-            StatesOverride result = null;
             UpdateComPortDescriptionLabel();
-            return result;
+            return null;
         }
 
         /// <summary>

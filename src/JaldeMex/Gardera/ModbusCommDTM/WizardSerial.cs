@@ -159,7 +159,7 @@ namespace JaldeMex.Gardera.ModbusCommDTM
         {
             // The "as" cast yields null instead of throwing when the interface is not implemented,
             // and the check below handles that case.
-            this.dtm = ((object)RuntimeInterface.GetDtmInterface()) as IModbusSLCommunicationDTM;
+            this.dtm = RuntimeInterface.GetDtmInterface() as IModbusSLCommunicationDTM;
             if (dtm == null)
             {
                 throw new Exception("Pointer to DTM could not be initalized");
