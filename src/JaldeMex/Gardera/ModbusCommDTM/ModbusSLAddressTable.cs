@@ -179,13 +179,13 @@ namespace JaldeMex.Gardera.ModbusCommDTM
 				// Each case carries the device uid as a string in vData.
 				switch (message)
 				{
-					case 1066:
+					case (long) xAssetEvents.accessModified:
                         pageAddressTable1.CoreSync_ChangeEntry((string)vData);
 						break;
-					case 1067:
+					case (long) xAssetEvents.accessAdded:
 						pageAddressTable1.CoreSync_AddEntry((string)vData);
 						break;
-					case 1068:
+					case (long) xAssetEvents.accessDeleted:
 						pageAddressTable1.CoreSync_RemoveEntry((string)vData);
 						break;
 
